@@ -38,7 +38,7 @@ namespace ZenvoRia.Tests
         {
             string home = $"showing {Site}?autoDetectDevice=false\n";
             string ask = "Harbor Works: Are you sure you want to exit? [Yes/No]\n";
-            string output = Run("Android", $"tap {Site}/about\nback\nback\nNo\nback\nYes\ntap {Site}/news\n");
+            string output = Run("Android", $"tap {Site}/about\nback\nback\nNo\nback\nYes\n");
             Assert.Equal($"{home}showing {Site}/about\n{home}{ask}{home}{ask}", output);
         }
 

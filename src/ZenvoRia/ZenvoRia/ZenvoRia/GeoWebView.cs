@@ -3,12 +3,12 @@ using Xamarin.Forms;
 namespace Telstra.WebAppWrapper
 {
     /// <summary>
-    /// Web view shown on Android; on a phone its Android renderer lets the page use the device's location.
+    /// Web view shown on Android; on a phone it lets the page use the device's location.
     /// </summary>
     public class GeoWebView : WebView
     {
         /// <summary>
-        /// URL that the view shows; set, the view shows that URL.
+        /// URL that the view shows.
         /// </summary>
         public string Uri
         {
@@ -17,12 +17,12 @@ namespace Telstra.WebAppWrapper
         }
 
         /// <summary>
-        /// Whether the view's work is stopped while the app is in the background.
+        /// Whether the view is paused.
         /// </summary>
         public bool IsPaused { get; private set; }
 
         /// <summary>
-        /// Stops the view's work while the app is in the background.
+        /// Stops the view's work in the background.
         /// </summary>
         public void Pause()
         {
@@ -30,7 +30,7 @@ namespace Telstra.WebAppWrapper
         }
 
         /// <summary>
-        /// Restarts the view's work stopped by Pause.
+        /// Restarts the view's work.
         /// </summary>
         public void Resume()
         {
