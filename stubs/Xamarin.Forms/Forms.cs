@@ -45,6 +45,12 @@ namespace Xamarin.Forms
     /// <summary>The device.</summary>
     public static class Device
     {
+        /// <summary>iOS.</summary>
+        public const string iOS = "iOS";
+
+        /// <summary>Android.</summary>
+        public const string Android = "Android";
+
         /// <summary>The platform set by Forms.Init.</summary>
         public static string RuntimePlatform { get; internal set; }
 

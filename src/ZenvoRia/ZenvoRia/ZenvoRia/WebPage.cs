@@ -27,7 +27,7 @@ namespace ZenvoRia
         public WebPage(string title, string url)
         {
             appTitle = string.Empty;
-            if ("iOS" == Device.RuntimePlatform)
+            if (Device.iOS == Device.RuntimePlatform)
             {
                 // Wrapped site url. 
                 // iOS fires a handler for the entry link, and checks the entry link against this wrapped uri.
@@ -69,7 +69,7 @@ namespace ZenvoRia
                 sl.Children.Add(wv);
                 Content = sl;
             }
-            else if ("Android" == Device.RuntimePlatform)
+            else if (Device.Android == Device.RuntimePlatform)
             {
                 // This extra bit at the end of the url is used by the wrapped web server, for device detection and tracking purposes.
                 // This is because the GeoWebView doesn't auto-detect as a phone or tablet.
@@ -121,7 +121,7 @@ namespace ZenvoRia
                 Device.BeginInvokeOnMainThread(async () =>
                 {
                     bool answer = await DisplayAlert(appTitle, "Are you sure you want to exit?", "Yes", "No");
-                    if ("Android" == Device.RuntimePlatform && answer)
+                    if (Device.Android == Device.RuntimePlatform && answer)
                     {
                         DependencyService.Get<IWrapperNativeMethods>().CloseApp();
                     }
